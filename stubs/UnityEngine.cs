@@ -13,7 +13,7 @@ public class Object {
     public static implicit operator bool(Object o) => o != null && !o.destroyed;
     public static void Destroy(GameObject obj) { obj.destroyed = true; GameObject.all.Remove(obj); }
     public static GameObject Instantiate(GameObject original) {
-        var o = new GameObject(original.name + "(Clone)") { transform = (Transform)original.transform.MemberwiseClone() };
+        var o = new GameObject(original.name + "(Clone)") { transform = (Transform)original.transform.MemberwiseClone(), activeSelf = original.activeSelf };
         foreach (var c in original.components) o.Attach((Component)c.MemberwiseClone());
         return o;
     }

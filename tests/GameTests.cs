@@ -34,6 +34,5 @@ public class GameTests {
         Assert.True(At("Enemy").y == y);
         Play("play .2\ntouch Goal Player");
         Assert.True(!Find("Slime") && Find("Bat") && Application.hasQuit);
-        Application.hasQuit = false;
     }
 }

@@ -13,6 +13,7 @@ public class ShooterCharacter : MonoBehaviour {
         if (Time.time < nextShot) return false;
         nextShot = Time.time + reloadTime;
         GameObject shot = Instantiate(bullet);
+        shot.SetActive(true);
         shot.transform.position = transform.position;
         shot.GetComponent<Rigidbody2D>().velocity = new Vector3(transform.localScale.x < 0 ? -bulletSpeed : bulletSpeed, 0, 0);
         return true;
