@@ -11,7 +11,7 @@ public class ShooterEnemy : MonoBehaviour {
     private ShooterCharacter m_Character;
 
     public AudioClip[] hurtSounds;
-    private bool enabled = true;
+    private bool alive = true;
 
     void Start() {
         starttime = Time.time;
@@ -20,16 +20,16 @@ public class ShooterEnemy : MonoBehaviour {
         m_Character = GetComponent<ShooterCharacter>();
     }
     void Update () {
-        if (enabled) m_Character.Shoot();
+        if (alive) m_Character.Shoot();
     }
 
     void FixedUpdate () {
-        if (!enabled) return;
+        if (!alive) return;
         float h = ((Time.time - starttime + .75) % 3 < 1.5) ? -1f : 1f;
         m_Character.Move(h);
     }
     public void Hurt(GameObject other) {
-        if (!enabled) return;
+        if (!alive) return;
         AudioSource audio = GetComponent<AudioSource>();
         if (audio != null && hurtSounds != null && hurtSounds.Length > 0)
         { // play hurt sound
@@ -41,7 +41,7 @@ public class ShooterEnemy : MonoBehaviour {
         if (health < 0 && Time.time - starttime > 5) {
             StartCoroutine("DelayedLevelLoad");
             GetComponent<SpriteRenderer>().color = Color.clear;
-            enabled = false;
+            alive = false;
         }
         
     }
