@@ -7,11 +7,9 @@ public class AspectAdjust : MonoBehaviour {
     }
 
     void Adjust() {
-        var bounds = GetComponent<SpriteMask>().bounds;
-        var bsize = bounds.size;
+        var bsize = GetComponent<SpriteMask>().bounds.size;
 
-        var cam = Camera.main;
-        float height = cam.orthographicSize;
+        float height = Camera.main.orthographicSize;
         float width = height * Screen.width / Screen.height;
         var newScale = new Vector3(width / bsize.x * 2, height / bsize.y * 2, 1);
 
